@@ -104,11 +104,13 @@ namespace CSHotkey
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The close box only minimizes to the tray. Only Exit sets the flag that lets the form
-            // close.
+            // close. Hide is called here as well, since Mono raises no Resize when a tool window
+            // is minimized.
             if (!m_allowClosing)
             {
                 e.Cancel = true;
                 WindowState = FormWindowState.Minimized;
+                Hide();
             }
         }
 
@@ -164,8 +166,10 @@ namespace CSHotkey
 
         private void ShowConfig()
         {
-            Show();
+            // The state is restored before Show: Mono raises Resize on Show, and a form that is
+            // still minimized would be hidden again by FrmMain_Resize.
             WindowState = FormWindowState.Normal;
+            Show();
         }
         #endregion
 
