@@ -30,9 +30,18 @@ namespace CSHotkey.Tests
             File.Delete(IniPath);
         }
 
+        /// <summary>
+        /// Turns the hotkeys off, closes the form and hides its tray icon, which Mono does not
+        /// dispose with the form, and closes the test's windows.
+        /// </summary>
         public void Dispose()
         {
-            Stop();
+            if (m_form != null)
+            {
+                Get<ToolStripMenuItem>("단축키비활성화ToolStripMenuItem").PerformClick();
+                Get<NotifyIcon>("notifyIcon1").Visible = false;
+                m_form.Dispose();
+            }
             foreach (var window in m_windows)
                 window.Dispose();
             Pump(200);
@@ -45,19 +54,6 @@ namespace CSHotkey.Tests
             m_form = new FrmMain();
             m_form.Show();
             Pump(500);
-        }
-
-        /// <summary>
-        /// Turns the hotkeys off and closes the form, with its tray icon, which Mono would
-        /// otherwise remove only at the end of the process.
-        /// </summary>
-        private void Stop()
-        {
-            if (m_form == null)
-                return;
-            Get<ToolStripMenuItem>("단축키비활성화ToolStripMenuItem").PerformClick();
-            Get<NotifyIcon>("notifyIcon1").Visible = false;
-            m_form.Dispose();
         }
 
         private T Get<T>(string name)
@@ -123,7 +119,7 @@ namespace CSHotkey.Tests
 
         #region Jobs
         [Fact]
-        public void StartShowsTheDefaultsAndRegistersTheHotkeys()
+        public void StartShowsTheDefaultSettings()
         {
             Start();
 
