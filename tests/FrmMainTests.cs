@@ -146,6 +146,7 @@ namespace CSHotkey.Tests
         [Fact]
         public void SaveWritesTheSettingsAndRegistersTheNewKeys()
         {
+            var chatA = Window("채팅 A", 0);
             Window("메모", 250);
             Start();
             Get<TextBox>("txtSearchTitle").Text = "메모";
@@ -155,6 +156,8 @@ namespace CSHotkey.Tests
             Get<Button>("btnSave").PerformClick();
 
             Assert.Equal("좌 : Alt+Left | 우 : Ctrl+D | 메모", Get<Label>("lblStatus").Text);
+            chatA.Activate();
+            Assert.Equal("채팅 A", Focused("채팅 A"));
             Assert.Equal("메모", Press("ctrl+d", "메모"));
             Assert.Equal(9, File.ReadAllLines(IniPath).Count(line => line.Contains("=")));
 
@@ -315,12 +318,14 @@ namespace CSHotkey.Tests
         [Fact]
         public void RegexTitleReachesOnlyTheMatchingWindow()
         {
-            Window("채팅 A", 0);
+            var chatA = Window("채팅 A", 0);
             Window("채팅 B", 500);
             Start();
             Get<CheckBox>("chkUseRegexp").Checked = true;
             Get<TextBox>("txtSearchTitle").Text = "^채팅 B$";
             Get<Button>("btnSave").PerformClick();
+            chatA.Activate();
+            Assert.Equal("채팅 A", Focused("채팅 A"));
 
             Assert.Equal("채팅 B", Press("alt+Right", "채팅 B"));
             Assert.Equal("채팅 B", Press("alt+Right", "채팅 A"));
