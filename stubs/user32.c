@@ -192,15 +192,12 @@ int RegisterHotKey(int hwnd, int id, int fsModifiers, int vk)
                         (fsModifiers & 4 ? ShiftMask : 0);
     grab(hotkey, 1);
     XSync(dpy, False);
-    if (x_error) {
-        /* Another client holds the key. */
+    hotkey->used = !x_error;
+    /* Another client holds the key. */
+    if (!hotkey->used)
         grab(hotkey, 0);
-        end();
-        return 0;
-    }
-    hotkey->used = 1;
     end();
-    return 1;
+    return hotkey->used;
 }
 
 int UnregisterHotKey(int hwnd, int id)
