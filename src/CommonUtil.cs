@@ -31,9 +31,14 @@ namespace CSHotkey
                         regKey.SetValue(AppName, Application.ExecutablePath.ToString());
                         regKey.Close();
                     }
+                    else
+                    {
+                        regKey.Close();
+                    }
                 }
                 else // 비활성화
                 {
+                    regKey.Close();
                     regKey = Registry.LocalMachine.OpenSubKey(subKey, true);
                     // Passing false means a missing value is not an error, so disabling twice does
                     // nothing.

@@ -31,6 +31,7 @@ namespace CSHotkey
         private bool m_allowClosing = false;
         private HotkeySetting m_hotkeySetting;
         private int m_clickCount;
+        private Mutex m_instanceMutex;
         #endregion
 
         #region Public Constructor
@@ -53,8 +54,9 @@ namespace CSHotkey
         void CheckDupStart()
         {
             bool createdNew;
-            // createdNew is false when another instance already holds the mutex with this name.
-            new Mutex(true, m_programName, out createdNew);
+            // createdNew is false when another instance already holds the mutex with this name. The
+            // field keeps the mutex, and so its name, for as long as the program runs.
+            m_instanceMutex = new Mutex(true, m_programName, out createdNew);
 
             if (!createdNew)
             {
@@ -104,9 +106,9 @@ namespace CSHotkey
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The close box only minimizes to the tray. Only Exit sets the flag that lets the form
-            // close. Hide is called here as well, since Mono raises no Resize when a tool window
-            // is minimized.
-            if (!m_allowClosing)
+            // close, and a shutdown or logoff of Windows closes it as well. Hide is called here as
+            // well, since Mono raises no Resize when a tool window is minimized.
+            if (!m_allowClosing && e.CloseReason != CloseReason.WindowsShutDown)
             {
                 e.Cancel = true;
                 WindowState = FormWindowState.Minimized;
@@ -161,6 +163,9 @@ namespace CSHotkey
         {
             DeactivateHotkey();
             m_allowClosing = true;
+            // Mono's NotifyIcon does not join the form's container. Left to its finalizer at the
+            // end, it throws or hangs the exit.
+            notifyIcon1.Dispose();
             Application.Exit();
         }
 
@@ -322,10 +327,17 @@ namespace CSHotkey
             Keys leftKey = (Keys)Enum.Parse(typeof(Keys), m_hotkeySetting.HotkeyLeft2);
             Keys rightKey = (Keys)Enum.Parse(typeof(Keys), m_hotkeySetting.HotkeyRight2);
 
-            RegisterHotKey((int)Handle, (int)LeftHotkeyID, leftModifier, (int)leftKey);
-            RegisterHotKey((int)Handle, (int)RightHotkeyID, rightModifier, (int)rightKey);
+            // A key that another program holds is not registered. The hotkeys then stay off, and
+            // the one that was registered is dropped again.
+            bool registered = RegisterHotKey((int)Handle, (int)LeftHotkeyID, leftModifier, (int)leftKey) != 0;
+            registered &= RegisterHotKey((int)Handle, (int)RightHotkeyID, rightModifier, (int)rightKey) != 0;
+            if (!registered)
+            {
+                UnregisterHotKey((int)Handle, (int)LeftHotkeyID);
+                UnregisterHotKey((int)Handle, (int)RightHotkeyID);
+            }
 
-            m_hotkeySetting.HotkeyActivated = true;
+            m_hotkeySetting.HotkeyActivated = registered;
             ChangeUI();
         }
 

@@ -167,6 +167,12 @@ namespace CSHotkey.Tests
             Assert.Equal("Ctrl", setting.HotkeyRight1);
             Assert.Equal("D", setting.HotkeyRight2);
             Assert.False(setting.RestoreNomalize);
+
+            // The window manager holds Alt+F4: the hotkeys are then shown off.
+            Get<ComboBox>("cboHotkeyRight1").SelectedItem = "Alt";
+            Get<ComboBox>("cboHotkeyRight2").SelectedItem = "F4";
+            Get<Button>("btnSave").PerformClick();
+            Assert.True(Get<ToolStripMenuItem>("단축키활성화ToolStripMenuItem").Enabled);
         }
 
         [Fact]
@@ -247,13 +253,21 @@ namespace CSHotkey.Tests
             Pump(300);
             Assert.False(m_form.Visible);
             Assert.False(m_form.IsDisposed);
+            // A shutdown or logoff of Windows is not held up.
+            var shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_form, new object[] { shutdown });
+            Assert.False(shutdown.Cancel);
             openConfig.PerformClick();
 
-            // 종료 ends the message loop, and a key press reaches the focused window again.
+            // 종료 ends the message loop and releases the tray icon, and a key press reaches the
+            // focused window again.
+            var iconDisposed = false;
+            Get<NotifyIcon>("notifyIcon1").Disposed += (sender, e) => iconDisposed = true;
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (sender, e) => { timer.Stop(); Get<ToolStripMenuItem>("종료ToolStripMenuItem").PerformClick(); };
             timer.Start();
             Application.Run(m_form);
+            Assert.True(iconDisposed);
             var window = Window("메모", 250);
             var keys = 0;
             window.KeyDown += (sender, e) => keys += e.KeyCode == Keys.Right ? 1 : 0;
