@@ -16,10 +16,10 @@ mkdir -p "${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine/software/micros
 if [ -z "$DISPLAY" ]; then
     export DISPLAY=:$((100 + $$ % 100))
     trap 'kill $(jobs -p) 2>/dev/null' EXIT
-    Xvfb "$DISPLAY" -screen 0 1280x800x24 -nolisten tcp >/dev/null 2>&1 &
+    Xvfb "$DISPLAY" -screen 0 1280x800x24 -nolisten tcp -noreset >/dev/null 2>&1 &
     until xdotool getdisplaygeometry >/dev/null 2>&1; do sleep 0.2; done
     openbox >/dev/null 2>&1 &
-    until xprop -root _NET_SUPPORTING_WM_CHECK | grep -q window; do sleep 0.2; done
+    until xprop -root _NET_SUPPORTING_WM_CHECK | grep -q "window id"; do sleep 0.2; done
     trayer --edge top --align right --widthtype request --height 24 >/dev/null 2>&1 &
     sleep 1
 fi
