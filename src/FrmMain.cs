@@ -374,11 +374,8 @@ namespace CSHotkey
             if (!m_hotkeySetting.HotkeyActivated)
                 return;
 
-            const int WM_HOTKEY_LEFT = 0x0000;
-            const int WM_HOTKEY_RIGHT = 0x0001;
-
-            UnregisterHotKey((int)Handle, WM_HOTKEY_LEFT);
-            UnregisterHotKey((int)Handle, WM_HOTKEY_RIGHT);
+            UnregisterHotKey((int)Handle, (int)LeftHotkeyID);
+            UnregisterHotKey((int)Handle, (int)RightHotkeyID);
             m_hotkeySetting.HotkeyActivated = false;
             ChangeUI();
         }
