@@ -27,7 +27,7 @@ namespace CSHotkey
         /// </summary>
         private readonly IntPtr LeftHotkeyID = (IntPtr)0;
         private readonly IntPtr RightHotkeyID = (IntPtr)1;
-        private IntPtr m_lastProcess = IntPtr.Zero;
+        private IntPtr m_lastWindow = IntPtr.Zero;
         private bool m_allowClosing = false;
         private HotkeySetting m_hotkeySetting;
         private int m_clickCount;
@@ -277,33 +277,33 @@ namespace CSHotkey
 
         private void ActivateTargetWindow(IntPtr hotkeyId)
         {
-            var filterdWindowHandleList = WindowHelper.GetHandleListWithTitle(m_hotkeySetting.Title, m_hotkeySetting.UseRegexp);
-            if (filterdWindowHandleList.Count == 0)
+            var filteredWindowHandleList = WindowHelper.GetHandleListWithTitle(m_hotkeySetting.Title, m_hotkeySetting.UseRegexp);
+            if (filteredWindowHandleList.Count == 0)
                 return;
 
             // Windows are ordered by left edge so right and left follow screen position. The
             // handle breaks ties between windows with the same left edge, keeping the cycle order
             // stable between presses.
-            filterdWindowHandleList = filterdWindowHandleList.OrderBy(ptr => WindowHelper.GetWindowLeft(ptr)).ThenBy(ptr => ptr.ToInt32()).ToList();
+            filteredWindowHandleList = filteredWindowHandleList.OrderBy(ptr => WindowHelper.GetWindowLeft(ptr)).ThenBy(ptr => ptr.ToInt32()).ToList();
 
             // Reversing the list lets one "next" rule serve both directions.
             if (hotkeyId == LeftHotkeyID)
-                filterdWindowHandleList.Reverse();
+                filteredWindowHandleList.Reverse();
 
             // Picks the next window after the last one focused, wrapping to the first when the
             // last is gone, unknown or at the end. Example: windows A, B, C at left edges 0, 500
             // and 1000. Right with last B gives C, and with last C gives A. Left reverses the list
             // to C, B, A, so last B gives A.
-            IntPtr selected = ((m_lastProcess == IntPtr.Zero ||
-                !filterdWindowHandleList.Contains(m_lastProcess) ||
-                filterdWindowHandleList.Last() == m_lastProcess) ?
-                filterdWindowHandleList[0] :
-                filterdWindowHandleList.Skip(filterdWindowHandleList.IndexOf(m_lastProcess) + 1).Take(1).FirstOrDefault());
+            IntPtr selected = ((m_lastWindow == IntPtr.Zero ||
+                !filteredWindowHandleList.Contains(m_lastWindow) ||
+                filteredWindowHandleList.Last() == m_lastWindow) ?
+                filteredWindowHandleList[0] :
+                filteredWindowHandleList.Skip(filteredWindowHandleList.IndexOf(m_lastWindow) + 1).Take(1).FirstOrDefault());
 
-            // Zero means nothing was chosen; m_lastProcess then keeps its old value.
+            // Zero means nothing was chosen; m_lastWindow then keeps its old value.
             if (selected != IntPtr.Zero)
             {
-                m_lastProcess = selected;
+                m_lastWindow = selected;
                 WindowHelper.SetFocus(new HandleRef(null, selected));
                 WindowHelper.SetForegroundWindow(selected);
 
