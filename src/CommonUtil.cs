@@ -28,7 +28,7 @@ namespace CSHotkey
                         // to another path.
                         regKey.Close();
                         regKey = Registry.LocalMachine.OpenSubKey(subKey, true);
-                        regKey.SetValue(AppName, Application.ExecutablePath.ToString());
+                        regKey.SetValue(AppName, Application.ExecutablePath);
                         regKey.Close();
                     }
                     else
