@@ -1,6 +1,3 @@
-using System;
-using CSHotkey.Properties;
-
 namespace CSHotkey
 {
     partial class FrmMain
