@@ -15,7 +15,7 @@ using Xunit;
 namespace CSHotkey.Tests
 {
     /// <summary>
-    /// The jobs of shared/JOBS.md, each through FrmMain as Program starts it, on the X display,
+    /// What the program does, each through FrmMain as Program starts it, on the X display,
     /// window manager and tray that run.sh starts, with the Windows stand-in of stubs/.
     /// </summary>
     public class FrmMainTests : IDisposable
