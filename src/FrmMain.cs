@@ -13,7 +13,7 @@ namespace CSHotkey
 {
     public partial class FrmMain : Form
     {
-        #region Win32 Constant
+        #region Win32 API
         [DllImport("user32.dll")]
         private static extern int RegisterHotKey(int hwnd, int id, int fsModifiers, int vk);
 
